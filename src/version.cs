@@ -1,0 +1,11 @@
+/// <remarks>
+/// versionはバージョン情報のフォームです。
+/// </remarks>
+
+namespace kurukuru
+{
+	public class version : System.Windows.Forms.Form
+	{
+		public MForm MForm;
+	}
+}
