@@ -18,8 +18,9 @@ namespace kurukuru
 		public System.Windows.Forms.MenuItem ContexMenu_Front;
 		private System.Windows.Forms.StatusBar statusBar1;
 		public System.Windows.Forms.StatusBarPanel BarTime;
+		private System.Windows.Forms.Timer timer1;
 
-		private System.ComponentModel.Container components = null;
+		private System.ComponentModel.IContainer components;
 		public Alarm Alarm;
 		public FileIO FileIO;
 		public Launch Launch;
@@ -58,6 +59,7 @@ namespace kurukuru
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.Menu_Alarm = new System.Windows.Forms.MenuItem();
 			this.Menu_Front = new System.Windows.Forms.MenuItem();
@@ -66,6 +68,7 @@ namespace kurukuru
 			this.ContexMenu_Front = new System.Windows.Forms.MenuItem();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
 			this.BarTime = new System.Windows.Forms.StatusBarPanel();
+			this.timer1 = new System.Windows.Forms.Timer(this.components);
 			((System.ComponentModel.ISupportInitialize)(this.BarTime)).BeginInit();
 			this.SuspendLayout();
 			// 
@@ -79,6 +82,7 @@ namespace kurukuru
 			// 
 			this.Menu_Alarm.Index = 0;
 			this.Menu_Alarm.Text = "アラーム・タイマー";
+			this.Menu_Alarm.Click += new System.EventHandler(this.Menu_Alarm_Click);
 			// 
 			// Menu_Front
 			// 
@@ -96,6 +100,7 @@ namespace kurukuru
 			// 
 			this.ContexMenu_Alarm.Index = 0;
 			this.ContexMenu_Alarm.Text = "アラーム・タイマー";
+			this.ContexMenu_Alarm.Click += new System.EventHandler(this.Menu_Alarm_Click);
 			// 
 			// ContexMenu_Front
 			// 
@@ -117,6 +122,12 @@ namespace kurukuru
 			// 
 			this.BarTime.AutoSize = System.Windows.Forms.StatusBarPanelAutoSize.Spring;
 			// 
+			// timer1
+			// 
+			this.timer1.Enabled = true;
+			this.timer1.Interval = 500;
+			this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+			// 
 			// MForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 12);
@@ -137,6 +148,22 @@ namespace kurukuru
 		#endregion
 
 		#region メニューイベント
+		private void Menu_Alarm_Click(object sender, System.EventArgs e)
+		{
+			if(this.Menu_Alarm.Checked)
+			{
+				//アラーム・タイマーを解除
+				this.Menu_Alarm.Checked = false;
+				this.ContexMenu_Alarm.Checked = false;
+				Alarm.TimeCount = 0;
+			}
+			else
+			{
+				this.Enabled = false;
+				Alarm.Show();
+			}
+		}
+
 		private void Menu_Front_Click(object sender, System.EventArgs e)
 		{
 			this.TopMost = !this.TopMost;
@@ -144,6 +171,14 @@ namespace kurukuru
 			this.ContexMenu_Front.Checked = this.TopMost;
 		}
 		#endregion
+
+		private void timer1_Tick(object sender, System.EventArgs e)
+		{
+			if(this.Menu_Alarm.Checked)
+				Alarm.Alarm_Check(System.DateTime.Now);
+			else
+				this.BarTime.Text = "";
+		}
 
 		private void MForm_Load(object sender, System.EventArgs e)
 		{
