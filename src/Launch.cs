@@ -13,6 +13,8 @@ namespace kurukuru
 		//フォーム
 		public System.Windows.Forms.ListBox listBox1;
 		public System.Windows.Forms.ListBox listBox2;
+		private System.Windows.Forms.Button button_Cpl;
+		private System.Windows.Forms.Button button_Close;
 
 		private System.ComponentModel.Container components = null;
 		public MForm MForm;
@@ -64,6 +66,8 @@ namespace kurukuru
 		{
 			this.listBox1 = new System.Windows.Forms.ListBox();
 			this.listBox2 = new System.Windows.Forms.ListBox();
+			this.button_Cpl = new System.Windows.Forms.Button();
+			this.button_Close = new System.Windows.Forms.Button();
 			this.SuspendLayout();
 			// 
 			// listBox1
@@ -83,10 +87,31 @@ namespace kurukuru
 			this.listBox2.Size = new System.Drawing.Size(212, 220);
 			this.listBox2.TabIndex = 1;
 			// 
+			// button_Cpl
+			// 
+			this.button_Cpl.Location = new System.Drawing.Point(64, 241);
+			this.button_Cpl.Name = "button_Cpl";
+			this.button_Cpl.Size = new System.Drawing.Size(131, 23);
+			this.button_Cpl.TabIndex = 2;
+			this.button_Cpl.Text = "特殊アイテム登録";
+			this.button_Cpl.Click += new System.EventHandler(this.button_Cpl_Click);
+			// 
+			// button_Close
+			// 
+			this.button_Close.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button_Close.Location = new System.Drawing.Point(201, 241);
+			this.button_Close.Name = "button_Close";
+			this.button_Close.Size = new System.Drawing.Size(75, 23);
+			this.button_Close.TabIndex = 3;
+			this.button_Close.Text = "閉じる";
+			// 
 			// Launch
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 12);
+			this.CancelButton = this.button_Close;
 			this.ClientSize = new System.Drawing.Size(284, 276);
+			this.Controls.Add(this.button_Close);
+			this.Controls.Add(this.button_Cpl);
 			this.Controls.Add(this.listBox2);
 			this.Controls.Add(this.listBox1);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
@@ -100,6 +125,13 @@ namespace kurukuru
 
 		}
 		#endregion
+		#endregion
+
+		#region ボタンイベント
+		private void button_Cpl_Click(object sender, System.EventArgs e)
+		{
+			Cpl.ShowDialog();
+		}
 		#endregion
 
 		#region リスト表示

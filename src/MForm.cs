@@ -11,6 +11,7 @@ namespace kurukuru
 	{
 		//フォーム
 		private System.Windows.Forms.MainMenu mainMenu1;
+		public System.Windows.Forms.MenuItem Menu_Launch;
 		public System.Windows.Forms.MenuItem Menu_Alarm;
 		public System.Windows.Forms.MenuItem Menu_Front;
 		private System.Windows.Forms.ContextMenu contextMenu1;
@@ -61,6 +62,7 @@ namespace kurukuru
 		{
 			this.components = new System.ComponentModel.Container();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
+			this.Menu_Launch = new System.Windows.Forms.MenuItem();
 			this.Menu_Alarm = new System.Windows.Forms.MenuItem();
 			this.Menu_Front = new System.Windows.Forms.MenuItem();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
@@ -75,18 +77,25 @@ namespace kurukuru
 			// mainMenu1
 			// 
 			this.mainMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.Menu_Launch,
 																					  this.Menu_Alarm,
 																					  this.Menu_Front});
 			// 
+			// Menu_Launch
+			// 
+			this.Menu_Launch.Index = 0;
+			this.Menu_Launch.Text = "ランチャー設定";
+			this.Menu_Launch.Click += new System.EventHandler(this.Menu_Launch_Click);
+			// 
 			// Menu_Alarm
 			// 
-			this.Menu_Alarm.Index = 0;
+			this.Menu_Alarm.Index = 1;
 			this.Menu_Alarm.Text = "アラーム・タイマー";
 			this.Menu_Alarm.Click += new System.EventHandler(this.Menu_Alarm_Click);
 			// 
 			// Menu_Front
 			// 
-			this.Menu_Front.Index = 1;
+			this.Menu_Front.Index = 2;
 			this.Menu_Front.Text = "最前面表示";
 			this.Menu_Front.Click += new System.EventHandler(this.Menu_Front_Click);
 			// 
@@ -148,6 +157,11 @@ namespace kurukuru
 		#endregion
 
 		#region メニューイベント
+		private void Menu_Launch_Click(object sender, System.EventArgs e)
+		{
+			Launch.ShowDialog();
+		}
+
 		private void Menu_Alarm_Click(object sender, System.EventArgs e)
 		{
 			if(this.Menu_Alarm.Checked)
