@@ -19,6 +19,23 @@ namespace kurukuru.Tests
 			}
 		}
 
+		//スタブが標準出力に書いた内容
+		private static string Output(Action run)
+		{
+			TextWriter stdout = Console.Out;
+			StringWriter output = new StringWriter();
+			Console.SetOut(output);
+			try
+			{
+				run();
+			}
+			finally
+			{
+				Console.SetOut(stdout);
+			}
+			return output.ToString().Trim();
+		}
+
 		private static void SetTimer(Wired w, int seconds, RadioButton action)
 		{
 			w.AL.radioButton1.Checked = true;
@@ -46,55 +63,32 @@ namespace kurukuru.Tests
 		[Fact]
 		public void TimerAtZeroRunsTheForcedShutdown()
 		{
-			TextWriter stdout = Console.Out;
-			StringWriter output = new StringWriter();
-			Console.SetOut(output);
-			try
+			using (Wired w = new Wired())
 			{
-				using (Wired w = new Wired())
-				{
-					SetTimer(w, 1, w.AL.radio_shutdown);
-					w.AL.check_enforce.Checked = true;
-					w.MF.Menu_Alarm.Checked = true;
-					PumpUntil(() => w.MF.IsDisposed);
-					Assert.True(w.MF.IsDisposed);
-					Assert.Equal("ExitWindows 12", output.ToString().Trim());
-				}
-			}
-			finally
-			{
-				Console.SetOut(stdout);
+				SetTimer(w, 1, w.AL.radio_shutdown);
+				w.AL.check_enforce.Checked = true;
+				w.MF.Menu_Alarm.Checked = true;
+				Assert.Equal("ExitWindows 12", Output(() => PumpUntil(() => w.MF.IsDisposed)));
+				Assert.True(w.MF.IsDisposed);
 			}
 		}
 
 		[Fact]
 		public void AlarmRunsItsActionInThatMinuteAndNotBefore()
 		{
-			TextWriter stdout = Console.Out;
-			StringWriter output = new StringWriter();
-			Console.SetOut(output);
-			try
+			using (Wired w = new Wired())
 			{
-				using (Wired w = new Wired())
-				{
-					w.AL.SetTime_Time.Value = new DateTime(2030, 1, 1, 12, 0, 0);
-					w.AL.radio_logoff.Checked = true;
-					w.MF.Menu_Alarm.Checked = true;
+				w.AL.SetTime_Time.Value = new DateTime(2030, 1, 1, 12, 0, 0);
+				w.AL.radio_logoff.Checked = true;
+				w.MF.Menu_Alarm.Checked = true;
 
-					w.AL.Alarm_Check(new DateTime(2030, 1, 1, 11, 59, 59));
-					Assert.Equal("[ログオフ] 30/01/01 12:00", w.MF.BarTime.Text);
-					Assert.False(w.MF.IsDisposed);
-					Assert.Equal("", output.ToString());
+				Assert.Equal("", Output(() => w.AL.Alarm_Check(new DateTime(2030, 1, 1, 11, 59, 59))));
+				Assert.Equal("[ログオフ] 30/01/01 12:00", w.MF.BarTime.Text);
+				Assert.False(w.MF.IsDisposed);
 
-					w.AL.Alarm_Check(new DateTime(2030, 1, 1, 12, 0, 30));
-					Assert.True(w.MF.IsDisposed);
-					Assert.False(w.MF.Menu_Alarm.Checked);
-					Assert.Equal("ExitWindows 0", output.ToString().Trim());
-				}
-			}
-			finally
-			{
-				Console.SetOut(stdout);
+				Assert.Equal("ExitWindows 0", Output(() => w.AL.Alarm_Check(new DateTime(2030, 1, 1, 12, 0, 30))));
+				Assert.True(w.MF.IsDisposed);
+				Assert.False(w.MF.Menu_Alarm.Checked);
 			}
 		}
 
