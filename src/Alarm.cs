@@ -326,7 +326,7 @@ namespace kurukuru
 		private void Alarm_Process()
 		{
 			MForm.Menu_Alarm.Checked = false;
-			MForm.ContexMenu_Alarm.Checked = false;
+			MForm.ContextMenu_Alarm.Checked = false;
 			TimeCount = 0;
 
 			bool SW = false;
@@ -389,7 +389,7 @@ namespace kurukuru
 			if (result == DialogResult.OK)
 			{
 				MForm.Menu_Alarm.Checked = true;
-				MForm.ContexMenu_Alarm.Checked = true;
+				MForm.ContextMenu_Alarm.Checked = true;
 				button2_Click(null,null);
 			}
 		}

@@ -71,7 +71,7 @@ namespace kurukuru
 				if (MForm.TopMost == true)
 				{
 					MForm.Menu_Front.Checked = true;
-					MForm.ContexMenu_Front.Checked = true;
+					MForm.ContextMenu_Front.Checked = true;
 				}
 			}
 		}

@@ -15,8 +15,8 @@ namespace kurukuru
 		public System.Windows.Forms.MenuItem Menu_Alarm;
 		public System.Windows.Forms.MenuItem Menu_Front;
 		private System.Windows.Forms.ContextMenu contextMenu1;
-		public System.Windows.Forms.MenuItem ContexMenu_Alarm;
-		public System.Windows.Forms.MenuItem ContexMenu_Front;
+		public System.Windows.Forms.MenuItem ContextMenu_Alarm;
+		public System.Windows.Forms.MenuItem ContextMenu_Front;
 		private System.Windows.Forms.StatusBar statusBar1;
 		public System.Windows.Forms.StatusBarPanel BarTime;
 		private System.Windows.Forms.Timer timer1;
@@ -66,8 +66,8 @@ namespace kurukuru
 			this.Menu_Alarm = new System.Windows.Forms.MenuItem();
 			this.Menu_Front = new System.Windows.Forms.MenuItem();
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
-			this.ContexMenu_Alarm = new System.Windows.Forms.MenuItem();
-			this.ContexMenu_Front = new System.Windows.Forms.MenuItem();
+			this.ContextMenu_Alarm = new System.Windows.Forms.MenuItem();
+			this.ContextMenu_Front = new System.Windows.Forms.MenuItem();
 			this.statusBar1 = new System.Windows.Forms.StatusBar();
 			this.BarTime = new System.Windows.Forms.StatusBarPanel();
 			this.timer1 = new System.Windows.Forms.Timer(this.components);
@@ -102,20 +102,20 @@ namespace kurukuru
 			// contextMenu1
 			// 
 			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																						 this.ContexMenu_Alarm,
-																						 this.ContexMenu_Front});
+																						 this.ContextMenu_Alarm,
+																						 this.ContextMenu_Front});
 			// 
-			// ContexMenu_Alarm
+			// ContextMenu_Alarm
 			// 
-			this.ContexMenu_Alarm.Index = 0;
-			this.ContexMenu_Alarm.Text = "アラーム・タイマー";
-			this.ContexMenu_Alarm.Click += new System.EventHandler(this.Menu_Alarm_Click);
+			this.ContextMenu_Alarm.Index = 0;
+			this.ContextMenu_Alarm.Text = "アラーム・タイマー";
+			this.ContextMenu_Alarm.Click += new System.EventHandler(this.Menu_Alarm_Click);
 			// 
-			// ContexMenu_Front
+			// ContextMenu_Front
 			// 
-			this.ContexMenu_Front.Index = 1;
-			this.ContexMenu_Front.Text = "最前面表示";
-			this.ContexMenu_Front.Click += new System.EventHandler(this.Menu_Front_Click);
+			this.ContextMenu_Front.Index = 1;
+			this.ContextMenu_Front.Text = "最前面表示";
+			this.ContextMenu_Front.Click += new System.EventHandler(this.Menu_Front_Click);
 			// 
 			// statusBar1
 			// 
@@ -168,7 +168,7 @@ namespace kurukuru
 			{
 				//アラーム・タイマーを解除
 				this.Menu_Alarm.Checked = false;
-				this.ContexMenu_Alarm.Checked = false;
+				this.ContextMenu_Alarm.Checked = false;
 				Alarm.TimeCount = 0;
 			}
 			else
@@ -182,7 +182,7 @@ namespace kurukuru
 		{
 			this.TopMost = !this.TopMost;
 			this.Menu_Front.Checked = this.TopMost;
-			this.ContexMenu_Front.Checked = this.TopMost;
+			this.ContextMenu_Front.Checked = this.TopMost;
 		}
 		#endregion
 

@@ -102,12 +102,12 @@ namespace kurukuru.Tests
 				Assert.True(w.AL.Visible);
 
 				w.MF.Menu_Alarm.Checked = true;
-				w.MF.ContexMenu_Alarm.Checked = true;
+				w.MF.ContextMenu_Alarm.Checked = true;
 				w.AL.TimeCount = 5;
 				w.MF.BarTime.Text = "[お知らせ] 3 s";
-				w.MF.ContexMenu_Alarm.PerformClick();
+				w.MF.ContextMenu_Alarm.PerformClick();
 				Assert.False(w.MF.Menu_Alarm.Checked);
-				Assert.False(w.MF.ContexMenu_Alarm.Checked);
+				Assert.False(w.MF.ContextMenu_Alarm.Checked);
 				Assert.Equal(0, w.AL.TimeCount);
 				PumpUntil(() => w.MF.BarTime.Text == "");
 				Assert.Equal("", w.MF.BarTime.Text);

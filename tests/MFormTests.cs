@@ -29,7 +29,7 @@ namespace kurukuru.Tests
 					Assert.Equal(120, w.MF.Top);
 					Assert.True(w.MF.TopMost);
 					Assert.True(w.MF.Menu_Front.Checked);
-					Assert.True(w.MF.ContexMenu_Front.Checked);
+					Assert.True(w.MF.ContextMenu_Front.Checked);
 				}
 				// 最小化中は最後の通常表示の位置を保存する
 				using (Wired w = new Wired())
@@ -59,12 +59,12 @@ namespace kurukuru.Tests
 				w.MF.Menu_Front.PerformClick();
 				Assert.True(w.MF.TopMost);
 				Assert.True(w.MF.Menu_Front.Checked);
-				Assert.True(w.MF.ContexMenu_Front.Checked);
+				Assert.True(w.MF.ContextMenu_Front.Checked);
 
-				w.MF.ContexMenu_Front.PerformClick();
+				w.MF.ContextMenu_Front.PerformClick();
 				Assert.False(w.MF.TopMost);
 				Assert.False(w.MF.Menu_Front.Checked);
-				Assert.False(w.MF.ContexMenu_Front.Checked);
+				Assert.False(w.MF.ContextMenu_Front.Checked);
 			}
 		}
 	}
